@@ -182,7 +182,7 @@ namespace SYDERO
                 strIniPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + strIniPath;
             }
 
-            GetPrivateProfileString("mdns", "net_devices", "", br, 2550, strIniPath);
+            GetPrivateProfileString("Scan", "NetScan", "", br, 2550, strIniPath);
             return br.ToString();
         }
 

@@ -25,6 +25,15 @@ namespace SYDERO
         }
 
         [Fact]
+        public void IpListIsReadBack()
+        {
+            INIFileUtil.IniWriteSNMPDev("192.168.7.10;192.168.7.11");
+            INIFileUtil.IniWriteSNMPDevMac("00:1A:2B:3C:4D:5E");
+
+            Assert.Equal("192.168.7.10;192.168.7.11", INIFileUtil.IniReadSNMPDev());
+        }
+
+        [Fact]
         public void MacListIsReadBack()
         {
             INIFileUtil.IniWriteSNMPDevMac("00:1A:2B:3C:4D:5E;00:1A:2B:3C:4D:5F");
