@@ -6,6 +6,11 @@ namespace SYDERO
     {
         static void Main(string[] args)
         {
+            if (args.Length < 2)
+            {
+                Console.WriteLine("Usage: Example.exe <IP list> <MAC list>");
+                return;
+            }
             string ipList = args[0];
             string macList = args[1];
 

@@ -106,7 +106,7 @@ namespace SYDERO
 
             string strIniPath = @"\TOEC\OEP3050DN\SYDALIA_NET_Param.ini";
 
-            bool isExist = true;
+            bool isExist = false;
             if (File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + strIniPath))
             {
                 strIniPath = Environment.GetFolderPath(Environment.SpecialFolder.ProgramFiles) + strIniPath;

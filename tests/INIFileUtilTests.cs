@@ -55,6 +55,7 @@ namespace SYDERO
         {
             bool created = !Directory.Exists("/TOEC");
             Directory.CreateDirectory("/TOEC/OEP3050DN");
+            File.WriteAllText("/TOEC/OEP3050DN/SYDALIA_NET_Param.ini", "");
             try
             {
                 INIFileUtil.IniWriteSNMPDevIfOver("1");
