@@ -23,7 +23,6 @@ namespace SYDERO
         private static extern int GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
 
         public INIFileUtil()
-            : base()
         {
         }
         /// <summary>
