@@ -193,7 +193,7 @@ namespace SYDERO
             StringBuilder br = new StringBuilder(2550);
             string strIniPath = @"\GB_NET_Param.ini";
 
-            if (System.IO.File.Exists(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + strIniPath))
+            if (File.Exists(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + strIniPath))
             {
                 strIniPath = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + strIniPath;
             }
